@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class UiOff : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnMouseDown()
+    {
+        print("C");
+        // Requires a menuSwitch on the parent; tapping here closes the menu.
+        transform.parent.transform.GetComponent<menuSwitch>().Turn(false);
+    }
+}
