@@ -11,6 +11,6 @@ public class UiOff : MonoBehaviour {
     {
         print("C");
         // Requires a menuSwitch on the parent; tapping here closes the menu.
-        transform.parent.transform.GetComponent<menuSwitch>().Turn(false);
+        transform.parent.GetComponent<menuSwitch>().Turn(false);
     }
 }

@@ -17,7 +17,7 @@ public class menuSwitch : MonoBehaviour {
     void Awake()
     {
         // The parent object must carry the Camera that Update uses for raycasts.
-        cam = transform.parent.transform.GetComponent<Camera>();
+        cam = transform.parent.GetComponent<Camera>();
         spr = GetComponent<tk2dSprite>();
 
     }
